@@ -1,0 +1,5 @@
+namespace YatzyXNA
+{
+    // Different events to a button.
+    enum buttonEvent   { Tex, Hovering, Clicked }
+}
