@@ -714,6 +714,12 @@ namespace YatzyXNA
                     return Ready();
                 }
 
+                if (gamePlan.TreTal == -1)
+                {
+                    gamePlan.TreTal = yatzyp.point_Tretal(tarningar);
+                    return Ready();
+                }
+
                 if (gamePlan.Par == -1)
                 {
                     gamePlan.Par = yatzyp.point_Par(tarningar);

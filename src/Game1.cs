@@ -6,11 +6,9 @@ using System.CodeDom;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using Ini; // This is the namespace that hold the IniFile class
@@ -171,6 +169,7 @@ namespace YatzyXNA
         public Game1()
         {
             graphics = new GraphicsDeviceManager(this);
+            graphics.PreferredBackBufferHeight = 600;
             Content.RootDirectory = "Content";
 
             // Kolar om filen finns
@@ -350,8 +349,8 @@ namespace YatzyXNA
                 MediaPlayer.Volume = (float)Convert.ToDouble(ini.IniReadValue("Sound", "Music"));
                 Controller.volumeHovering = (float)Convert.ToDouble(ini.IniReadValue("Sound", "Game"));
                 Controller.volumeClick = (float)Convert.ToDouble(ini.IniReadValue("Sound", "Game"));
-                sbGameVolume.value = (int)(Convert.ToDouble(ini.IniReadValue("Sound", "Game")) * 100);
-                sbMusicVolume.value = (int)(Convert.ToDouble(ini.IniReadValue("Sound", "Music")) * 100);
+                sbGameVolume.value = (int)Math.Round(Convert.ToDouble(ini.IniReadValue("Sound", "Game")) * 100);
+                sbMusicVolume.value = (int)Math.Round(Convert.ToDouble(ini.IniReadValue("Sound", "Music")) * 100);
             }
             else
             {
@@ -931,8 +930,8 @@ namespace YatzyXNA
                         MediaPlayer.Volume = (float)Convert.ToDouble(ini.IniReadValue("Sound", "Music"));
                         Controller.volumeHovering = (float)Convert.ToDouble(ini.IniReadValue("Sound", "Game"));
                         Controller.volumeClick = (float)Convert.ToDouble(ini.IniReadValue("Sound", "Game"));
-                        sbGameVolume.value = (int)(Convert.ToDouble(ini.IniReadValue("Sound", "Game")) * 100);
-                        sbMusicVolume.value = (int)(Convert.ToDouble(ini.IniReadValue("Sound", "Music")) * 100);
+                        sbGameVolume.value = (int)Math.Round(Convert.ToDouble(ini.IniReadValue("Sound", "Game")) * 100);
+                        sbMusicVolume.value = (int)Math.Round(Convert.ToDouble(ini.IniReadValue("Sound", "Music")) * 100);
                     }
                     #endregion
                     Settings = false;

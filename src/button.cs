@@ -98,7 +98,7 @@ namespace YatzyXNA
             {
                 if (soundClick != null && !isSoundClicking)
                 {
-                    soundClick.Play(volumeClick / soundVolymeC);
+                    soundClick.Play(volumeClick / soundVolymeC, 0, 0);
                     isSoundClicking = true;
                 }
             }
@@ -106,7 +106,7 @@ namespace YatzyXNA
             {
                 if (soundHovering != null && !isSoundHovering)
                 {
-                    soundHovering.Play(volumeHovering / soundVolymeH);
+                    soundHovering.Play(volumeHovering / soundVolymeH, 0, 0);
                     isSoundHovering = true;
                 }
                 isSoundClicking = false;
@@ -152,7 +152,7 @@ namespace YatzyXNA
         {
             if (soundClick != null)
             {
-                soundClick.Play(volumeClick / soundVolymeC);
+                soundClick.Play(volumeClick / soundVolymeC, 0, 0);
             }
         }
 
@@ -160,7 +160,7 @@ namespace YatzyXNA
         {
             if (soundHovering != null)
             {
-                soundHovering.Play(volumeHovering / soundVolymeH);
+                soundHovering.Play(volumeHovering / soundVolymeH, 0, 0);
             }
         }
     }

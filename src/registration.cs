@@ -9,7 +9,7 @@ namespace YatzyXNA
         public string Key = "";
         public int time = 7;
         public Boolean Activated = false;
-        static string[] coder;
+        static string[] coder = new string[0];
         static string Salt;
         public static bool code_check(string kod)
         {
