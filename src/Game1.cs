@@ -1821,6 +1821,8 @@ namespace YatzyXNA
                 }
                 else
                 {
+                    // The menu bar is not drawn on the trial screen and does not lead past it.
+                    if (mode != gameMode.registered)
                     foreach (KeyValuePair<string, Button> pair in buttonDictMenu)
                     {
                         pair.Value.mouseUpdate(ourMouse);

@@ -87,6 +87,11 @@ namespace YatzyXNA.Tests
             Assert.True(expired.Get<bool>("IsExpired"));
             expired.Click("buttonMaybeLater");
             Assert.Equal("registered", expired.Mode);
+            // nor does the menu bar, which the trial screen does not show, lead past it
+            Microsoft.Xna.Framework.Input.Mouse.SetPosition(40, 12);
+            expired.RunOneFrame();
+            expired.RunOneFrame();
+            Assert.False(expired.Get<Dictionary<string, Button>>("buttonDictMenu")["Menu"].Hovering);
         }
 
         [Fact]
