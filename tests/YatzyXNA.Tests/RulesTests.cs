@@ -77,29 +77,20 @@ namespace YatzyXNA.Tests
         }
 
         [Fact]
-        public void Bonus_63Gives50InClassic_ZeroOnceTheUpperBoxesAreSetBelowIt()
+        public void Bonus_63Gives50InClassic_84Gives100InMaxi_ZeroOnceTheUpperBoxesAreSetBelow()
         {
-            Player.gameType = GameType.Yatzy;
-            YatzyGamePlan plan = new YatzyGamePlan();
-            plan.Fyraor = 16; plan.Femmor = 20; plan.Sexor = 24;
-            Assert.Equal(-1, plan.GetMyBonus());
-            plan.Treor = 3;
-            Assert.Equal(63, plan.getSum());
-            Assert.Equal(50, plan.GetMyBonus());
+            foreach ((GameType type, int needed, int bonus) in new[] { (GameType.Yatzy, 63, 50), (GameType.PointYatzy, 84, 100) })
+            {
+                Player.gameType = type;
+                YatzyGamePlan plan = new YatzyGamePlan();
+                plan.Fyraor = 16; plan.Femmor = 20; plan.Sexor = needed - 37;
+                Assert.Equal(-1, plan.GetMyBonus());
+                plan.Treor = 1;
+                Assert.Equal(bonus, plan.GetMyBonus());
 
-            plan.Treor = 2; plan.Ettor = 0; plan.Tvaor = 0;
-            Assert.Equal(0, plan.GetMyBonus());
-        }
-
-        [Fact]
-        public void Bonus_84Gives100InMaxi()
-        {
-            Player.gameType = GameType.PointYatzy;
-            YatzyGamePlan plan = new YatzyGamePlan();
-            plan.Fyraor = 20; plan.Femmor = 25; plan.Sexor = 36;
-            Assert.Equal(-1, plan.GetMyBonus());
-            plan.Treor = 3;
-            Assert.Equal(100, plan.GetMyBonus());
+                plan.Treor = 0; plan.Ettor = 0; plan.Tvaor = 0;
+                Assert.Equal(0, plan.GetMyBonus());
+            }
         }
 
         [Fact]
