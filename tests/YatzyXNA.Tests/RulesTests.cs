@@ -96,19 +96,15 @@ namespace YatzyXNA.Tests
         [Fact]
         public void Rounds_Classic15WithThreeThrows_Maxi20CarriesUnusedThrowsOver()
         {
-            Player.gameType = GameType.Yatzy;
-            Player classic = new Player("A");
-            Assert.Equal(15, classic.RoundsSet);
-            classic.countThrow = 1;
-            classic.UpdateNumberOfTrow();
-            Assert.Equal(3, classic.countThrow);
-
-            Player.gameType = GameType.PointYatzy;
-            Player maxi = new Player("B");
-            Assert.Equal(20, maxi.RoundsSet);
-            maxi.countThrow = 1;
-            maxi.UpdateNumberOfTrow();
-            Assert.Equal(4, maxi.countThrow);
+            foreach ((GameType type, int rounds, int throwsAfterOneLeft) in new[] { (GameType.Yatzy, 15, 3), (GameType.PointYatzy, 20, 4) })
+            {
+                Player.gameType = type;
+                Player player = new Player("A");
+                Assert.Equal(rounds, player.RoundsSet);
+                player.countThrow = 1;
+                player.UpdateNumberOfTrow();
+                Assert.Equal(throwsAfterOneLeft, player.countThrow);
+            }
         }
 
         static Computer Bot(string faces, bool[] hold, int countThrow)
