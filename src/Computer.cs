@@ -334,12 +334,9 @@ namespace YatzyXNA
             // Kollar om ettor är värd något.
             if (yatzyp.point_Antal(tarningar, cOne) > 2)
             {
-                // For ones, above 2 means at least three ones, but the inner check above 6 can
-                // never pass with five dice, so three or more ones on the last throw go straight
-                // to the Ettor box.
                 if (countThrow == 0)
                 {
-                    if (yatzyp.point_Antal(tarningar, cOne) > 6)
+                    if (yatzyp.point_Antal(tarningar, cOne) > 3)
                     {
                         if (gamePlan.Ettor == -1)
                         {
@@ -643,42 +640,42 @@ namespace YatzyXNA
                 }
 
                 if (gamePlan.Ettor == -1 &&
-                    gamePlan.getSum() + gamePlan.Ettor > 62)
+                    gamePlan.getSum() + yatzyp.point_Antal(tarningar, cOne) > 62)
                 {
                     gamePlan.Ettor = yatzyp.point_Antal(tarningar, cOne);
                     return Ready();
                 }
 
                 if (gamePlan.Tvaor == -1 &&
-                    gamePlan.getSum() + gamePlan.Tvaor > 62)
+                    gamePlan.getSum() + yatzyp.point_Antal(tarningar, cTwo) > 62)
                 {
                     gamePlan.Tvaor = yatzyp.point_Antal(tarningar, cTwo);
                     return Ready();
                 }
 
                 if (gamePlan.Treor == -1 &&
-                    gamePlan.getSum() + gamePlan.Treor > 62)
+                    gamePlan.getSum() + yatzyp.point_Antal(tarningar, cThree) > 62)
                 {
                     gamePlan.Treor = yatzyp.point_Antal(tarningar, cThree);
                     return Ready();
                 }
 
                 if (gamePlan.Fyraor == -1 &&
-                    gamePlan.getSum() + gamePlan.Fyraor > 62)
+                    gamePlan.getSum() + yatzyp.point_Antal(tarningar, cFour) > 62)
                 {
                     gamePlan.Fyraor = yatzyp.point_Antal(tarningar, cFour);
                     return Ready();
                 }
 
                 if (gamePlan.Femmor == -1 &&
-                    gamePlan.getSum() + gamePlan.Femmor > 62)
+                    gamePlan.getSum() + yatzyp.point_Antal(tarningar, cFive) > 62)
                 {
                     gamePlan.Femmor = yatzyp.point_Antal(tarningar, cFive);
                     return Ready();
                 }
 
                 if (gamePlan.Sexor == -1 &&
-                    gamePlan.getSum() + gamePlan.Sexor > 62)
+                    gamePlan.getSum() + yatzyp.point_Antal(tarningar, cSix) > 62)
                 {
                     gamePlan.Sexor = yatzyp.point_Antal(tarningar, cSix);
                     return Ready();

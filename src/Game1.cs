@@ -640,7 +640,7 @@ namespace YatzyXNA
                     ButtonaddPlayer.clickLock = true;
                     playerName = "";
                 }
-                if (ButtonAddComputer.Clicking) { ButtonAddComputer.clickLock = false; }
+                if (!ButtonAddComputer.Clicking) { ButtonAddComputer.clickLock = false; }
                 if (ButtonAddComputer.Clicking && !ButtonAddComputer.clickLock && player.Count < 5)
                 {
                     if (playerName.Length != 0) player.Add(new Computer(playerName, tarningar, hold));
@@ -838,8 +838,8 @@ namespace YatzyXNA
                     {
                         bestPlayer.Clear();
                         player.Clear();
-                        ButtonMenu.Clicking = false;
-                        ButtonMenu.Hovering = false;
+                        buttonDictMenu["Menu"].Clicking = false;
+                        buttonDictMenu["Menu"].Hovering = false;
                         mode = gameMode.meny;
                         buttonDictInfo.Clear();
                         buttonDictPoint.Clear();
@@ -1086,9 +1086,12 @@ namespace YatzyXNA
                 finally { 
                     ReadStream.Close(); 
                 }
-                Stream WriteStream = File.Create(fileName);
-                formatter.Serialize(WriteStream, HRW);
-                WriteStream.Close();
+                if (HRW != null)
+                {
+                    Stream WriteStream = File.Create(fileName);
+                    formatter.Serialize(WriteStream, HRW);
+                    WriteStream.Close();
+                }
             }
         }
 

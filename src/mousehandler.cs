@@ -33,7 +33,7 @@ namespace YatzyXNA
 
         public bool ButtonClick(Controller b)
         {
-            if (pos.X >= b.rec.X && pos.X < b.rec.X + b.rec.Width && pos.Y > b.rec.Y && pos.Y < b.rec.Y + b.rec.Height)
+            if (pos.X >= b.rec.X && pos.X < b.rec.X + b.rec.Width && pos.Y >= b.rec.Y && pos.Y < b.rec.Y + b.rec.Height)
                 return true;
             else
                 return false;

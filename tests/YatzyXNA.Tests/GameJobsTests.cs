@@ -339,6 +339,15 @@ namespace YatzyXNA.Tests
             game.Step();
             game.RunOneFrame(); // both lists drawn
             Assert.Equal("HighScore", game.Mode);
+
+            // A score file that can no longer be read is left as it is, not wiped, and play goes on.
+            game.Dispose();
+            using TestGame next = StartPlaying("ButtonTypeYatzy", "Eva");
+            File.WriteAllText("HighScore.dat", "not a score file");
+            Throw(next, 6, 6, 6, 6, 6);
+            Score(next, 0, "yatzy");
+            Assert.Equal(50, Players(next)[0].gamePlan.Yatzy);
+            Assert.Equal("not a score file", File.ReadAllText("HighScore.dat"));
         }
 
         [Fact]

@@ -134,6 +134,14 @@ namespace YatzyXNA.Tests
             Assert.Equal("chance", bot.lastPoint);
             Assert.Equal(14, bot.RoundsSet);
             Assert.Equal(3, bot.countThrow);
+
+            // With chance taken, an upper box that reaches the bonus with these dice comes first.
+            bot = Bot("12356", new bool[6], 0);
+            bot.gamePlan.Chans = 20;
+            bot.gamePlan.Ettor = 1; bot.gamePlan.Tvaor = 6; bot.gamePlan.Treor = 9; bot.gamePlan.Fyraor = 16; bot.gamePlan.Femmor = 25;
+            Assert.Equal(-1, bot.AI());
+            Assert.Equal(6, bot.gamePlan.Sexor);
+            Assert.Equal(-1, bot.gamePlan.LitenStege);
         }
 
         [Fact]
