@@ -159,8 +159,7 @@ namespace YatzyXNA
         bool IsExpired = false;
         string regCode = "";
         string message = "";
-        bool apa = false;
-        int HR = 2;
+        bool AIThrowing = false;
         bool wait = false;
         int textBackTime = 100;
         int aliveTime = aliveTimeC;
@@ -961,18 +960,18 @@ namespace YatzyXNA
 
             
 
-            if (updateDice && !apa)
+            if (updateDice && !AIThrowing)
             {
                 diceTime -= gameTime.ElapsedGameTime.Milliseconds;
                 if (diceTime < 0)
                 {
                     diceTime = diceTime_delay;
-                    apa = true;
+                    AIThrowing = true;
                     buttonTrow.PlaySoundClick();
                     playerThrow = true;
                 }
             }
-            else if (apa)
+            else if (AIThrowing)
             {
             if (updateDice)
             {
@@ -992,13 +991,12 @@ namespace YatzyXNA
                     {
                         diceTime = diceTime_delay;
                         updateDice = false;
-                        apa = false;
+                        AIThrowing = false;
                         if (player[playerTurn].countThrow != 0)
                         {
                             player[playerTurn].countThrow--;
                         }
-                        HR = ((Computer)player[playerTurn]).AI();
-                        if (HR == -1)
+                        if (((Computer)player[playerTurn]).AI() == -1)
                         {
                             player[playerTurn].GetSum();
                             player[playerTurn].GetMyBonus();
