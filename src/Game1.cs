@@ -1188,7 +1188,7 @@ namespace YatzyXNA
             if (mode == gameMode.registered)
             {
                 spriteBatch.Draw(texMenu, new Vector2(0, 0), Color.White);
-                spriteBatch.Draw(texMenu, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)200));
+                spriteBatch.Draw(texMenu, new Vector2(0, 0), new Color(0, 0, 0, 200));
 
                 meny = new Vector2(20, 200);
                 Vector2 You_have_textSize = fontHeadLine.MeasureString("You have ");
@@ -1243,27 +1243,27 @@ namespace YatzyXNA
                     if (swapTime > swapTime_delay - 100)
                     {
                         spriteBatch.Draw(texMenu, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texMenu, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)50));
+                        spriteBatch.Draw(texMenu, new Vector2(0, 0), new Color(0, 0, 0, 50));
                     }
                     else if (swapTime > swapTime_delay - 200)
                     {
                         spriteBatch.Draw(texMenu, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texMenu, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)10));
+                        spriteBatch.Draw(texMenu, new Vector2(0, 0), new Color(0, 0, 0, 10));
                     }
                     else if (swapTime > swapTime_delay - 300)
                     {
                         spriteBatch.Draw(texMenu, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texMenu, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)150));
+                        spriteBatch.Draw(texMenu, new Vector2(0, 0), new Color(0, 0, 0, 150));
                     }
                     else if (swapTime > swapTime_delay - 400)
                     {
                         spriteBatch.Draw(texSpelare, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)200));
+                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color(0, 0, 0, 200));
                     }
                     else
                     {
                         spriteBatch.Draw(texSpelare, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)150));
+                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color(0, 0, 0, 150));
                     }
                 }
                 else if (swap)
@@ -1271,27 +1271,27 @@ namespace YatzyXNA
                     if (swapTime > swapTime_delay - 100)
                     {
                         spriteBatch.Draw(texSpelare, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)50));
+                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color(0, 0, 0, 50));
                     }
                     else if (swapTime > swapTime_delay - 200)
                     {
                         spriteBatch.Draw(texSpelare, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)10));
+                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color(0, 0, 0, 10));
                     }
                     else if (swapTime > swapTime_delay - 300)
                     {
                         spriteBatch.Draw(texSpelare, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)150));
+                        spriteBatch.Draw(texSpelare, new Vector2(0, 0), new Color(0, 0, 0, 150));
                     }
                     else if (swapTime > swapTime_delay - 400)
                     {
                         spriteBatch.Draw(texGameplan, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texGameplan, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)200));
+                        spriteBatch.Draw(texGameplan, new Vector2(0, 0), new Color(0, 0, 0, 200));
                     }
                     else
                     {
                         spriteBatch.Draw(texGameplan, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texGameplan, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)150));
+                        spriteBatch.Draw(texGameplan, new Vector2(0, 0), new Color(0, 0, 0, 150));
                     }
                 }
                 else
@@ -1311,8 +1311,8 @@ namespace YatzyXNA
                     else if (mode == gameMode.HighScore)
                     {
                         spriteBatch.Draw(texSpelare, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texOpacityRam, new Vector2(20, 60), new Color((byte)0, (byte)0, (byte)0, (byte)198));
-                        spriteBatch.Draw(texOpacityRam, new Vector2(415, 60), new Color((byte)0, (byte)0, (byte)0, (byte)198));
+                        spriteBatch.Draw(texOpacityRam, new Vector2(20, 60), new Color(0, 0, 0, 198));
+                        spriteBatch.Draw(texOpacityRam, new Vector2(415, 60), new Color(0, 0, 0, 198));
                         #region HighScore Yatzy
                         textSize = fontHeadLine.MeasureString("Yatzy");
 
@@ -1373,7 +1373,7 @@ namespace YatzyXNA
                     else if (mode == gameMode.Spelare)
                     {
                         spriteBatch.Draw(texSpelare, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texOpacityRam, new Vector2(210, 60), new Color((byte)0, (byte)0, (byte)0, (byte)148));
+                        spriteBatch.Draw(texOpacityRam, new Vector2(210, 60), new Color(0, 0, 0, 148));
                         spriteBatch.Draw(textBox, new Vector2(210 + (texOpacityRam.Width / 2) - (textBox.Width / 2), 100), Color.White);
 
 
@@ -1449,7 +1449,7 @@ namespace YatzyXNA
                                 pair.Value.Draw(spriteBatch);
                                 if (!playerThrow)
                                 {
-                                    pair.Value.Draw(spriteBatch, buttonEvent.Tex, new Color((byte)0, (byte)0, (byte)0, (byte)140));
+                                    pair.Value.Draw(spriteBatch, buttonEvent.Tex, new Color(0, 0, 0, 140));
                                 }
                                 if (hold[0])
                                 {
@@ -1497,17 +1497,17 @@ namespace YatzyXNA
                     else if (mode == gameMode.End)
                     {
                         spriteBatch.Draw(texGameplan, new Vector2(0, 0), Color.White);
-                        spriteBatch.Draw(texGameplan, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)128));
+                        spriteBatch.Draw(texGameplan, new Vector2(0, 0), new Color(0, 0, 0, 128));
 
                         if (Player.gameType == GameType.Yatzy)
                         {
                             spriteBatch.Draw(texGameplanYatzy, new Vector2(0, 0), Color.White);
-                            spriteBatch.Draw(texGameplanYatzy, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)128));
+                            spriteBatch.Draw(texGameplanYatzy, new Vector2(0, 0), new Color(0, 0, 0, 128));
                         }
                         else
                         {
                             spriteBatch.Draw(texGameplanMaxiYatzy, new Vector2(0, 0), Color.White);
-                            spriteBatch.Draw(texGameplanMaxiYatzy, new Vector2(0, 0), new Color((byte)0, (byte)0, (byte)0, (byte)128));
+                            spriteBatch.Draw(texGameplanMaxiYatzy, new Vector2(0, 0), new Color(0, 0, 0, 128));
                         }
                         //EndButtons
                         ButtonPlayAgain.Draw(spriteBatch);
@@ -1546,7 +1546,7 @@ namespace YatzyXNA
                 #region Settings
                 if (Settings)
                 {
-                    spriteBatch.Draw(texSettings, new Vector2(graphics.GraphicsDevice.Viewport.Width / 2 - texSettings.Width / 2, graphics.GraphicsDevice.Viewport.Height / 2 - texSettings.Height / 2), new Color((byte)255, (byte)255, (byte)255, (byte)220));
+                    spriteBatch.Draw(texSettings, new Vector2(graphics.GraphicsDevice.Viewport.Width / 2 - texSettings.Width / 2, graphics.GraphicsDevice.Viewport.Height / 2 - texSettings.Height / 2), new Color(255, 255, 255, 220));
                     spriteBatch.DrawString(font, "Settings", new Vector2(graphics.GraphicsDevice.Viewport.Width / 2 - texSettings.Width / 2 + (texSettings.Width - font.MeasureString("Settings").X) / 2, graphics.GraphicsDevice.Viewport.Height / 2 - texSettings.Height / 2 + 5), Color.White);
                     spriteBatch.DrawString(fontInfo, "Music Volume", new Vector2(sbMusicVolume.rec.X + sbMusicVolume.rec.Width + 20, sbMusicVolume.rec.Y), Color.White);
                     spriteBatch.DrawString(fontInfo, "Game Volume", new Vector2(sbGameVolume.rec.X + sbGameVolume.rec.Width + 20, sbGameVolume.rec.Y), Color.White);
@@ -1564,7 +1564,7 @@ namespace YatzyXNA
                 /* About Window */
                 Vector2 RegCodePosition = new Vector2(graphics.GraphicsDevice.Viewport.Width / 2 - texSettings.Width / 2 + 5, graphics.GraphicsDevice.Viewport.Height / 2 - texSettings.Height / 2 + 100);
                 Vector2 Position = new Vector2(graphics.GraphicsDevice.Viewport.Width / 2 - texSettings.Width / 2, graphics.GraphicsDevice.Viewport.Height / 2 - texSettings.Height / 2);
-                spriteBatch.Draw(texSettings, Position, new Color((byte)255, (byte)255, (byte)255, (byte)220));
+                spriteBatch.Draw(texSettings, Position, new Color(255, 255, 255, 220));
                 spriteBatch.DrawString(font, "About", new Vector2(graphics.GraphicsDevice.Viewport.Width / 2 - texSettings.Width / 2 + (texSettings.Width - font.MeasureString("About").X) / 2, graphics.GraphicsDevice.Viewport.Height / 2 - texSettings.Height / 2 + 5), Color.White);
                 spriteBatch.DrawString(fontInfo, "Version: 1.00", new Vector2(Position.X, Position.Y + 20), Color.White);
                 spriteBatch.DrawString(fontInfo, "A Game By Ixlevan", new Vector2(Position.X, Position.Y + 20 + fontInfo.MeasureString("s").Y + 5), Color.White);
@@ -1627,7 +1627,7 @@ namespace YatzyXNA
                     {
                         if (pair.Key != "sum" && pair.Key != "bonus" && pair.Key != "sumBig" && pair.Key != "score")
                         {
-                            pair.Value.Draw(spriteBatch, buttonEvent.Tex, new Color((byte)250, (byte)246, (byte)133));
+                            pair.Value.Draw(spriteBatch, buttonEvent.Tex, new Color(250, 246, 133));
                         }
                         else
                             pair.Value.Draw(spriteBatch);
@@ -1673,7 +1673,7 @@ namespace YatzyXNA
                 }
                 else if (pair.Value.Hovering)
                 {
-                    spriteBatch.Draw(texopacityBlackWindow, new Vector2(mouseState.X, mouseState.Y), new Color((byte)0, (byte)0, (byte)0, (byte)200));
+                    spriteBatch.Draw(texopacityBlackWindow, new Vector2(mouseState.X, mouseState.Y), new Color(0, 0, 0, 200));
 
 
                     #region Info sum
@@ -1785,7 +1785,7 @@ namespace YatzyXNA
             if (rad < 1) rad = 5;
             else rad *= 20;
             textSize = spritefont.MeasureString(text);
-            spriteBatch.DrawString(spritefont, text, new Vector2(mouseState.X + texopacityBlackWindow.Width / 2 - textSize.X / 2, mouseState.Y + rad), new Color((byte)255, (byte)255, (byte)255, (byte)255));
+            spriteBatch.DrawString(spritefont, text, new Vector2(mouseState.X + texopacityBlackWindow.Width / 2 - textSize.X / 2, mouseState.Y + rad), new Color(255, 255, 255, 255));
         }
         void DrawTextInTransparntWindow(string text, int rad, SpriteFont spritefont, float X, float Y)
         {
@@ -1793,7 +1793,7 @@ namespace YatzyXNA
             if (rad < 1) rad = 5;
             else rad *= 20;
             textSize = spritefont.MeasureString(text);
-            spriteBatch.DrawString(spritefont, text, new Vector2(X + texopacityBlackWindow.Width / 2 - textSize.X / 2, Y + rad), new Color((byte)255, (byte)255, (byte)255, (byte)255));
+            spriteBatch.DrawString(spritefont, text, new Vector2(X + texopacityBlackWindow.Width / 2 - textSize.X / 2, Y + rad), new Color(255, 255, 255, 255));
         }
 
         void HandleMouse()
@@ -1974,12 +1974,12 @@ namespace YatzyXNA
                             case Keys.D9: text += "9"; break;
                         }
 
-                        if (((Keys)key).ToString().Length == 1)
+                        if (key.ToString().Length == 1)
                         {
-                            if (Convert.ToChar(((Keys)key).ToString()) > 64 && Convert.ToChar(((Keys)key).ToString()) < 91)
+                            if (Convert.ToChar(key.ToString()) > 64 && Convert.ToChar(key.ToString()) < 91)
                             {
-                                if (inputBigLetters) text += ((Keys)key).ToString();
-                                else text += ((Keys)key).ToString().ToLower(); ;
+                                if (inputBigLetters) text += key.ToString();
+                                else text += key.ToString().ToLower();
                             }
                         }
                     }
