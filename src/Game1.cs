@@ -1181,7 +1181,6 @@ namespace YatzyXNA
             spriteBatch.Begin();
 
             Vector2 meny;
-            KeyValuePair<string, Button> pair;
             Color color;
             List<Player> Players;
 
@@ -1301,9 +1300,8 @@ namespace YatzyXNA
 
                         spriteBatch.Draw(texMenu, new Vector2(0, 0), Color.White);
 
-                        foreach (KeyValuePair<string, Button> but in buttonDictMeny)
+                        foreach (KeyValuePair<string, Button> pair in buttonDictMeny)
                         {
-                            pair = but;
                             pair.Value.Draw(spriteBatch);
                         }
                     }
@@ -1443,9 +1441,8 @@ namespace YatzyXNA
                         if (tarningar[0] != 0)
                         {
 
-                            foreach (KeyValuePair<string, Button> but in buttonDictDice)
+                            foreach (KeyValuePair<string, Button> pair in buttonDictDice)
                             {
-                                pair = but;
                                 pair.Value.Draw(spriteBatch);
                                 if (!playerThrow)
                                 {
@@ -1536,9 +1533,8 @@ namespace YatzyXNA
                 }
 
                 #region Menu Buttons
-                foreach (KeyValuePair<string, Button> but in buttonDictMenu)
+                foreach (KeyValuePair<string, Button> pair in buttonDictMenu)
                 {
-                    pair = but;
                     pair.Value.Draw(spriteBatch);
                 }
                 #endregion
