@@ -139,16 +139,16 @@ namespace YatzyXNA
         bool playerThrow = true;
         bool AILock = false;
 
-        Microsoft.Xna.Framework.Vector2 textSize;
-        Microsoft.Xna.Framework.Input.KeyboardState oldKeyboardState;
-        Microsoft.Xna.Framework.Input.KeyboardState currentKeyboardState;
+        Vector2 textSize;
+        KeyboardState oldKeyboardState;
+        KeyboardState currentKeyboardState;
         
         ButtonText ButtonTypeYatzy;
         ButtonText ButtonTypePointYatzy;
 
         SpriteFont fontgameType;
 
-        Ini.IniFile ini = new Ini.IniFile(System.Environment.CurrentDirectory + "\\settings.ini");
+        IniFile ini = new IniFile(Environment.CurrentDirectory + "\\settings.ini");
 
         Button buttonBuyNow;
         Button buttonAlreadyPaid;
