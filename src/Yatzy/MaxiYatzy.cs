@@ -7,12 +7,12 @@ namespace Yatzy
 {
     class MaxiYatzy
     {
-        public int point_Antal(List<int> tarninigar, int tarning)
+        public int point_Antal(List<int> tarningar, int tarning)
         {
             int antal = 0;
-            for (int i = 0; i < tarninigar.Count; i++)
+            for (int i = 0; i < tarningar.Count; i++)
             {
-                if (tarninigar[i] == tarning)
+                if (tarningar[i] == tarning)
                 {
                     antal++;
                 }
@@ -23,13 +23,13 @@ namespace Yatzy
             return summa;
         }
 
-        public int point_Par(List<int> tarninigar)
+        public int point_Par(List<int> tarningar)
         {
             int par = 0;
 
             //kopiera tarningarna och kolla i den kopian
 
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             //sortera listan
 
@@ -50,11 +50,11 @@ namespace Yatzy
 
         }
 
-        public int point_TvaPar(List<int> tarninigar)
+        public int point_TvaPar(List<int> tarningar)
         {
             //kopiera tarningarna och kolla i den kopian
 
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             //sortera listan
 
@@ -94,11 +94,11 @@ namespace Yatzy
         }
 
 
-        public int point_TrePar(List<int> tarninigar)
+        public int point_TrePar(List<int> tarningar)
         {
             //kolla först efter alla 2-par, sen kolla efter att par 1 och 2 och par 3 och 4 är olika varandra
 
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             kopiaTarningar.Sort();
 
@@ -131,11 +131,11 @@ namespace Yatzy
 
 
 
-        public int point_Tretal(List<int> tarninigar)
+        public int point_Tretal(List<int> tarningar)
         {
             //sätt tarningarna i öknande ordning i en kopia
 
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             kopiaTarningar.Sort();
 
@@ -154,11 +154,11 @@ namespace Yatzy
         }
 
 
-        public int point_Fyrtal(List<int> tarninigar)
+        public int point_Fyrtal(List<int> tarningar)
         {
             //sätt tarningarna i öknande ordning i en kopia
 
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             kopiaTarningar.Sort();
 
@@ -176,11 +176,11 @@ namespace Yatzy
             return fyrtal;
         }
 
-        public int point_Femtal(List<int> tarninigar)
+        public int point_Femtal(List<int> tarningar)
         {
             //sätt tarningarna i öknande ordning i en kopia
 
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             kopiaTarningar.Sort();
 
@@ -198,22 +198,22 @@ namespace Yatzy
             return Femtal;
         }
 
-        public int point_LitenStege(List<int> tarninigar)
+        public int point_LitenStege(List<int> tarningar)
         {
             int litenStege = 15;
 
             //kolla igenom tarningar. i ska stega upp.
             for (int i = 1; i <= 5; i++)
             {
-                for (int j = 0; j < tarninigar.Count; j++)
+                for (int j = 0; j < tarningar.Count; j++)
                 {
                     //kolla igenom tarningar. j ska stega upp
 
-                    if (tarninigar[j] == i)
+                    if (tarningar[j] == i)
                     {
                         break;
                     }
-                    if (j == tarninigar.Count - 1)
+                    if (j == tarningar.Count - 1)
                     {
 
                         return 0;
@@ -226,24 +226,24 @@ namespace Yatzy
             return litenStege;
         }
 
-        public int point_StorStege(List<int> tarninigar)
+        public int point_StorStege(List<int> tarningar)
         {
             int storStege = 20;
 
             //kolla igenom tarningar. i ska stega upp.
             for (int i = 2; i <= 6; i++)
             {
-                for (int j = 0; j < tarninigar.Count; j++)
+                for (int j = 0; j < tarningar.Count; j++)
                 {
 
                     //kolla igenom tarningar. j ska stega upp
 
-                    if (tarninigar[j] == i)
+                    if (tarningar[j] == i)
                     {
 
                         break;
                     }
-                    if (j == tarninigar.Count - 1)
+                    if (j == tarningar.Count - 1)
                     {
 
                         return 0;
@@ -254,10 +254,10 @@ namespace Yatzy
             return storStege;
         }
 
-        public int point_FullStege(List<int> tarninigar)
+        public int point_FullStege(List<int> tarningar)
         {
             //sort the list
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
             kopiaTarningar.Sort();
 
             int FullStege = 21;
@@ -274,9 +274,9 @@ namespace Yatzy
             return FullStege;
         }
 
-        public int point_Kak(List<int> tarninigar)
+        public int point_Kak(List<int> tarningar)
         {
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             kopiaTarningar.Sort();
 
@@ -320,9 +320,9 @@ namespace Yatzy
             return KakTvaPar;
         }
 
-        public int point_Hus(List<int> tarninigar)
+        public int point_Hus(List<int> tarningar)
         {
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             kopiaTarningar.Sort();
 
@@ -340,9 +340,9 @@ namespace Yatzy
             return Hus;
         }
 
-        public int point_Torn(List<int> tarninigar)
+        public int point_Torn(List<int> tarningar)
         {
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             kopiaTarningar.Sort();
 
@@ -365,9 +365,9 @@ namespace Yatzy
             return Torn;
         }
 
-        public int point_Yatzy(List<int> tarninigar)
+        public int point_Yatzy(List<int> tarningar)
         {
-            List<int> kopiaTarningar = new List<int>(tarninigar);
+            List<int> kopiaTarningar = new List<int>(tarningar);
 
             kopiaTarningar.Sort();
 
@@ -383,79 +383,79 @@ namespace Yatzy
         }
 
 
-        public int point_Chance(List<int> tarninigar)
+        public int point_Chance(List<int> tarningar)
         {
             int chance = 0;
 
-            for (int i = 0; i < tarninigar.Count; i++)
+            for (int i = 0; i < tarningar.Count; i++)
             {
-                chance += tarninigar[i];
+                chance += tarningar[i];
             }
 
             return chance;
         }
 
-        public int point(string id, List<int> tarninigar)
+        public int point(string id, List<int> tarningar)
         {
             switch (id)
             {
                 case "ones":
 
-                    return this.point_Antal(tarninigar, 1);
+                    return this.point_Antal(tarningar, 1);
 
                     
 
                 case "twos":
-                    return this.point_Antal(tarninigar, 2);
+                    return this.point_Antal(tarningar, 2);
                 case "threes":
-                    return this.point_Antal(tarninigar, 3);
+                    return this.point_Antal(tarningar, 3);
                 case "fours":
-                    return this.point_Antal(tarninigar, 4);
+                    return this.point_Antal(tarningar, 4);
                 case "fives":
-                    return this.point_Antal(tarninigar, 5);
+                    return this.point_Antal(tarningar, 5);
                 case "sixes":
-                    return this.point_Antal(tarninigar, 6);
+                    return this.point_Antal(tarningar, 6);
                 case "pair":
 
-                    return this.point_Par(tarninigar);
+                    return this.point_Par(tarningar);
                 case "twopair":
-                    return this.point_TvaPar(tarninigar);
+                    return this.point_TvaPar(tarningar);
 
                 case "threepair":
-                    return this.point_TrePar(tarninigar);
+                    return this.point_TrePar(tarningar);
 
                 case "3ofakind":
-                    return this.point_Tretal(tarninigar);
+                    return this.point_Tretal(tarningar);
 
                 case "4ofakind":
-                    return this.point_Fyrtal(tarninigar);
+                    return this.point_Fyrtal(tarningar);
 
                 case "5ofakind":
-                    return this.point_Femtal(tarninigar);
+                    return this.point_Femtal(tarningar);
 
                 case "smallstraight":
-                    return this.point_LitenStege(tarninigar);
+                    return this.point_LitenStege(tarningar);
 
                 case "largestraight":
-                    return this.point_StorStege(tarninigar);
+                    return this.point_StorStege(tarningar);
 
                 case "fullstraight":
-                    return this.point_FullStege(tarninigar);
+                    return this.point_FullStege(tarningar);
 
                 case "cabin":
-                    return this.point_Kak(tarninigar);
+                    return this.point_Kak(tarningar);
 
                 case "house":
-                    return this.point_Hus(tarninigar);
+                    return this.point_Hus(tarningar);
 
                 case "tower":
-                    return this.point_Torn(tarninigar);
+                    return this.point_Torn(tarningar);
 
                 case "chance":
-                    return this.point_Chance(tarninigar);
+                    return this.point_Chance(tarningar);
 
                 case "yatzy":
-                    return this.point_Yatzy(tarninigar);
+                    return this.point_Yatzy(tarningar);
 
                 default:
 
