@@ -5,7 +5,7 @@ using Yatzy;
 
 namespace YatzyXNA.Tests
 {
-    /// <summary>The rules the jobs rest on: scoring, the sheet, throws and rounds, the computer.</summary>
+    /// <summary>The rules the features rest on: scoring, the sheet, throws and rounds, the computer.</summary>
     public class RulesTests
     {
         static List<int> Dice(string faces) { return faces.Select(c => c - '0').ToList(); }

@@ -8,8 +8,8 @@ using Xunit;
 
 namespace YatzyXNA.Tests
 {
-    /// <summary>One test a job of the game, through Game1 as the program runs it.</summary>
-    public class GameJobsTests
+    /// <summary>One test for each feature of the game, through Game1 as the program runs it.</summary>
+    public class GameFeatureTests
     {
         static readonly string[] ClassicBoxes = { "ones", "twos", "threes", "fours", "fives", "sixes", "pair", "twopair", "3ofakind", "4ofakind", "smallstraight", "largestraight", "cabin", "chance", "yatzy" };
 
